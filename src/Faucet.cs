@@ -62,6 +62,9 @@ public class Faucet : MonoBehaviour {
 			particlePref02.transform.position = faucetPosition02.position;
 			particlePref02.gameObject.SetActive (true);
 			particlePref02.Play ();
+		} else {
+			particlePref01.gameObject.SetActive (false);
+			particlePref02.gameObject.SetActive (false);
 		}
 	}
 	

@@ -91,9 +91,12 @@ public class HandsInteract : MonoBehaviour {
 				anim.speed = Mathf.Min (anim.speed, 8f);
 			}
 		}
-		// Setting speed to -1 every frame while in the rewind state plays it backwards.
+		// Setting speed to -1 every frame while in the rewind state plays it backwards, and Empty
+		// sets it back to 1.
 		if (playerLayerZeroStateHash == hash.washHandsRewindsState) {
 			anim.speed = -1;
+		} else if (playerLayerZeroStateHash == hash.emptyState) {
+			anim.speed = 1;
 		}
 	}
 }

@@ -62,6 +62,8 @@ public class JobTests {
 	public void Rewind () {
 		Play ("state 05_Wash_Hands_Rewind");
 		Assert.Equal (-1f, anim.speed);
+		Play ("state Empty");
+		Assert.Equal (1f, anim.speed);
 	}
 
 	[Fact]
@@ -91,8 +93,11 @@ public class JobTests {
 		Assert.True (water[0].activeSelf && water[1].activeSelf);
 		Assert.Equal (faucet.faucetPosition01.position, water[0].transform.position);
 		Assert.Equal (faucet.faucetPosition02.position, water[1].transform.position);
-		Play ("state Empty");
+		Play ("exit");
+		Assert.False (water[0].activeSelf || water[1].activeSelf);
+		Play ("enter", "state Empty");
 		Assert.False (faucet.animActive);
+		Assert.False (water[0].activeSelf || water[1].activeSelf);
 
 		Collider other = new GameObject ().AddComponent <Collider> ();
 		faucet.gameObject.SendMessage ("OnTriggerExit", other);
